@@ -33,7 +33,9 @@ namespace CopyPolice
             // XmlSerializer writes only public fields and needs the parameterless constructor, so
             // any new setting must be public to persist.
             var xs = new XmlSerializer(typeof(settings));
-            using (var filestream = new FileStream(file,
+            // Written beside the file and moved over it only when complete, so a failed save
+            // leaves the file as it was and throws to the caller.
+            using (var filestream = new FileStream(file + ".tmp",
                                             FileMode.Create,
                                             FileAccess.Write,
                                             FileShare.Read | FileShare.Write | FileShare.Delete))
@@ -45,9 +47,11 @@ namespace CopyPolice
                 }
                 catch
                 {
-                    return;
+                    File.Delete(file + ".tmp");
+                    throw;
                 }
             }
+            File.Move(file + ".tmp", file, true);
         }
 
         public settings Load(string file)

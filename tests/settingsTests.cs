@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using Xunit;
 
@@ -18,6 +19,9 @@ namespace CopyPolice
             s.Save(file);
             Assert.Equal("*.log", s.Load(file).targetPattern);
             Assert.Equal("*.txt", s.Load(file + ".bak").targetPattern);
+            s.targetPattern = "*\u0001";
+            Assert.Throws<InvalidOperationException>(() => s.Save(file));
+            Assert.Equal("*.log", s.Load(file).targetPattern);
         }
 
         [Fact]
